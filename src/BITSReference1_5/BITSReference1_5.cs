@@ -71,6 +71,37 @@ namespace BITSReference1_5
 
 		public uint FilesTransferred;
 	}
+
+	[ComImport]
+	[Guid("19C613A0-FCB8-4F28-81AE-897C3D078F81")]
+	[TypeIdentifier]
+	[InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+	public interface IBackgroundCopyError
+	{
+	}
+
+	[TypeIdentifier("EA9319EA-C628-480F-8331-768FAC397E4E", "BITSReference1_5.BG_JOB_STATE")]
+	public enum BG_JOB_STATE
+	{
+		BG_JOB_STATE_QUEUED = 0,
+		BG_JOB_STATE_CONNECTING = 1,
+		BG_JOB_STATE_TRANSFERRING = 2,
+		BG_JOB_STATE_SUSPENDED = 3,
+		BG_JOB_STATE_ERROR = 4,
+		BG_JOB_STATE_TRANSIENT_ERROR = 5,
+		BG_JOB_STATE_TRANSFERRED = 6,
+		BG_JOB_STATE_ACKNOWLEDGED = 7,
+		BG_JOB_STATE_CANCELLED = 8
+	}
+
+	[TypeIdentifier("EA9319EA-C628-480F-8331-768FAC397E4E", "BITSReference1_5.BG_JOB_PRIORITY")]
+	public enum BG_JOB_PRIORITY
+	{
+		BG_JOB_PRIORITY_FOREGROUND = 0,
+		BG_JOB_PRIORITY_HIGH = 1,
+		BG_JOB_PRIORITY_NORMAL = 2,
+		BG_JOB_PRIORITY_LOW = 3
+	}
 }
 namespace BITSReference5_0
 {
@@ -127,7 +158,7 @@ namespace BITSReference5_0
 	[Guid("54B50739-686F-45EB-9DFF-D6A9A0FAA9AF")]
 	[TypeIdentifier]
 	[InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
-	public interface IBackgroundCopyJob2 : IBackgroundCopyJob
+	public interface IBackgroundCopyJob2 : BITSReference1_5.IBackgroundCopyJob
 	{
 		[MethodImpl(MethodImplOptions.InternalCall)]
 		void SetNotifyCmdLine([In] [MarshalAs(UnmanagedType.LPWStr)] string Program, [In] [MarshalAs(UnmanagedType.LPWStr)] string Parameters);
@@ -141,5 +172,21 @@ namespace BITSReference5_0
 	{
 		[MethodImpl(MethodImplOptions.InternalCall)]
 		void SetProperty([In] BITS_JOB_PROPERTY_ID PropertyId, [In] BITS_JOB_PROPERTY_VALUE PropertyValue);
+	}
+
+	[ComImport]
+	[Guid("443C8934-90FF-48ED-BCDE-26F5C7450042")]
+	[TypeIdentifier]
+	[InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+	public interface IBackgroundCopyJob3 : IBackgroundCopyJob2
+	{
+	}
+
+	[ComImport]
+	[Guid("BC2C92DF-4972-4FA7-B8A0-444E127BA670")]
+	[TypeIdentifier]
+	[InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+	public interface IBackgroundCopyJob4 : IBackgroundCopyJob3
+	{
 	}
 }

@@ -1,9 +1,30 @@
+using System.Drawing;
 using System.Windows.Forms;
 using DotWrapper.Components;
 using DotWrapper.Properties;
+using ZenveNo;
 
 namespace DotWrapper
 {
+    /// <summary>
+    /// The borderless main window; each wizard page is hosted in pnlContent.
+    /// </summary>
+    public class FrmParent : Form
+    {
+        public Panel pnlContent;
+
+        public FrmParent()
+        {
+            this.pnlContent = new Panel();
+            this.pnlContent.Dock = DockStyle.Fill;
+            this.Controls.Add(this.pnlContent);
+            this.ClientSize = new Size(600, 460);
+            this.FormBorderStyle = FormBorderStyle.None;
+            this.StartPosition = FormStartPosition.CenterScreen;
+            this.Text = ConfigParser.GetConfig().GetConfigValue(ConfigConsts.PRODUCT_TITLE, "");
+        }
+    }
+
     public class FrmSplash : Form
     {
     }
@@ -16,13 +37,6 @@ namespace DotWrapper
     {
     }
 
-    public class FrmOptionalPage : Form
-    {
-        internal void SetProductLayouts(ZenveNo.ProductLayoutManager productLayoutManager)
-        {
-        }
-    }
-
     public class FrmProgressPage : Form
     {
     }
@@ -31,7 +45,7 @@ namespace DotWrapper
     {
     }
 
-    public class FrmDownloadErrorPage : Form
+    public class FrmDownloadErrorPage : ZenveNo.FrmConfigurationErrorPage
     {
     }
 

@@ -34,4 +34,11 @@ namespace Shell32
 		[DispId(1610743816)]
 		void CopyHere([In] [MarshalAs(UnmanagedType.Struct)] object vItem, [Optional] [In] [MarshalAs(UnmanagedType.Struct)] object vOptions);
 	}
+
+	[ComImport]
+	[Guid("744129E0-CBE5-11CE-8350-444553540000")]
+	[TypeIdentifier]
+	public interface FolderItems
+	{
+	}
 }

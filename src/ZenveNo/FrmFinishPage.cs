@@ -4,10 +4,8 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
-using ZenveNo.Logging;
 using DotWrapper;
 using DotWrapper.Components;
-using DotWrapper.Localization;
 using DotWrapper.Utils;
 
 namespace ZenveNo

@@ -1,13 +1,10 @@
 using System;
 using System.Windows.Forms;
-using ZenveNo.Utils;
 using DotWrapper;
 using DotWrapper.Components;
-using DotWrapper.Localization;
 using Picture = DotWrapper.Components.PictureBoxEx;
 using System.Drawing;
 using System.Resources;
-using ZenveNo.Logging;
 using ZenveNo.UIComponents;
 
 namespace ZenveNo

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
+using DotWrapper;
 
 namespace ZenveNo
 {
@@ -33,6 +34,8 @@ namespace ZenveNo
 		Form GetFormPage(string pageName, FrmParent frmParent);
 
 		void SetProductLayouts(ProductLayoutManager productLayoutManager);
+
+		InstallerEventHandler GetLoadingCallBack(FrmParent frmParent);
 	}
 
 	public delegate bool InstallerEventHandler(object sender, EventArgs e);

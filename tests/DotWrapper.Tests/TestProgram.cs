@@ -1,0 +1,107 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using DotWrapper;
+using DotWrapper.Utils;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace DotWrapper.Tests
+{
+    /// <summary>
+    /// Runs the program in this process as Program.Main joins it, on its own STA thread, against
+    /// the stub server on localhost:8123. Each start clears the engine's singletons first.
+    /// </summary>
+    public class TestProgram : IDisposable
+    {
+        public static readonly string StubLog = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "stub-requests.log");
+        public static readonly string ProductLog = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "stub-product.log");
+        private static Process stubServer;
+
+        public TestProgram(params string[] args)
+        {
+            if (stubServer == null)
+            {
+                stubServer = Process.Start(new ProcessStartInfo(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "StubServer.exe"), "8123 \"" + StubLog + "\"") { UseShellExecute = false, RedirectStandardOutput = true });
+                AppDomain.CurrentDomain.DomainUnload += (s, e) => stubServer.Kill();
+                Thread.Sleep(1500);
+            }
+            Environment.SetEnvironmentVariable("STUB_PRODUCT_LOG", ProductLog);
+            foreach (FieldInfo field in typeof(Program).Assembly.GetTypes().SelectMany(t => t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic)))
+            {
+                if (!field.IsInitOnly && !field.IsLiteral && !field.FieldType.IsValueType && field.FieldType != typeof(List<LanguageViewModel>) && !field.DeclaringType.ContainsGenericParameters)
+                {
+                    field.SetValue(null, null);
+                }
+            }
+            Program.Langs.Clear();
+            MethodInfo main = typeof(Program).GetMethod("Main", BindingFlags.Static | BindingFlags.NonPublic);
+            Thread thread = new Thread(() => main.Invoke(null, new object[] { args }));
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.IsBackground = true;
+            thread.Start();
+            WaitFor(() => Program.FrmParent != null && Program.FrmParent.IsHandleCreated && Program.FrmParent.Visible);
+        }
+
+        public static T Invoke<T>(Func<T> func)
+        {
+            return (T)Program.FrmParent.Invoke(func);
+        }
+
+        public static void Invoke(Action action)
+        {
+            Program.FrmParent.Invoke(action);
+        }
+
+        /// <summary>
+        /// Polls the condition on the window's thread until it holds, failing after 20 seconds.
+        /// </summary>
+        public static void WaitFor(Func<bool> condition)
+        {
+            DateTime end = DateTime.Now.AddSeconds(20);
+            while (!(Program.FrmParent != null && Program.FrmParent.IsHandleCreated && !Program.FrmParent.IsDisposed && Invoke(condition)))
+            {
+                Assert.True(DateTime.Now < end, "timed out waiting");
+                Thread.Sleep(100);
+            }
+        }
+
+        public static Form Page => (Form)Program.FrmParent.pnlContent.Controls[0];
+
+        public static T Find<T>(string name) where T : Control
+        {
+            return Invoke(() => (T)Page.Controls.Find(name, true).First());
+        }
+
+        public static void Click(string name)
+        {
+            Invoke(() => Page.Controls.Find(name, true).First().GetType().GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(Page.Controls.Find(name, true).First(), new object[] { EventArgs.Empty }));
+        }
+
+        public static string[] StubRequests()
+        {
+            return File.Exists(StubLog) ? File.ReadAllLines(StubLog) : new string[0];
+        }
+
+        public void Dispose()
+        {
+            if (Program.FrmParent != null && !Program.FrmParent.IsDisposed)
+            {
+                try
+                {
+                    Invoke(() => Program.FrmParent.Dispose());
+                }
+                catch (Exception)
+                {
+                }
+            }
+        }
+    }
+}
