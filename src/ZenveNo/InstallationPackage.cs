@@ -289,7 +289,7 @@ namespace ZenveNo
 
     /// <summary>
     /// Shows the overall progress on the progress page and tells it when every package has
-    /// settled (DONE, raised once) or a main product failed (ERROR).
+    /// settled (DONE, raised once for each page shown) or a main product failed (ERROR).
     /// </summary>
     public static class ProgressBarUpdater
     {
@@ -318,6 +318,7 @@ namespace ZenveNo
             totalBar = total;
             currentBar = current;
             retryButton = retry;
+            doneRaised = false;
         }
 
         public static void RetryClicked()

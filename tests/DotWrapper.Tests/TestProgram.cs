@@ -8,6 +8,7 @@ using System.Threading;
 using System.Windows.Forms;
 using DotWrapper;
 using DotWrapper.Utils;
+using ZenveNo;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -72,17 +73,54 @@ namespace DotWrapper.Tests
             }
         }
 
-        public static Form Page => (Form)Program.FrmParent.pnlContent.Controls[0];
+        public static Form Page => Invoke(() => (Form)Program.FrmParent.pnlContent.Controls[0]);
 
-        public static T Find<T>(string name) where T : Control
+        public static Dictionary<string, InstallationPackage> Packages => ZenveNoManager.GetManager().packageManager.Packages;
+
+        public static void WaitForPage<TPage>()
         {
-            return Invoke(() => (T)Page.Controls.Find(name, true).First());
+            WaitFor(() => Program.FrmParent.pnlContent.Controls.Count == 1 && Program.FrmParent.pnlContent.Controls[0].GetType() == typeof(TPage));
+        }
+
+        public static void WaitUntilClosed()
+        {
+            DateTime end = DateTime.Now.AddSeconds(20);
+            while (!Program.FrmParent.IsDisposed && Program.FrmParent.Visible)
+            {
+                Assert.True(DateTime.Now < end, "the window stays open");
+                Thread.Sleep(100);
+            }
+        }
+
+        /// <summary>
+        /// Waits for a line of the stub server's log that contains every given part.
+        /// </summary>
+        public static string WaitForRequest(params string[] parts)
+        {
+            DateTime end = DateTime.Now.AddSeconds(20);
+            string line;
+            while ((line = StubRequests().FirstOrDefault(l => parts.All(l.Contains))) == null)
+            {
+                Assert.True(DateTime.Now < end, "no request " + string.Join(" ", parts));
+                Thread.Sleep(100);
+            }
+            return line;
+        }
+
+        public static Control Find(string name)
+        {
+            return Invoke(() => Page.Controls.Find(name, true).First());
+        }
+
+        public static string Text(string name)
+        {
+            return Invoke(() => Find(name).Text);
         }
 
         public static void Click(string name)
         {
-            Invoke(() => Page.Controls.Find(name, true).First().GetType().GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic)
-                .Invoke(Page.Controls.Find(name, true).First(), new object[] { EventArgs.Empty }));
+            Control control = Find(name);
+            Invoke(() => typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { EventArgs.Empty }));
         }
 
         public static string[] StubRequests()
