@@ -64,5 +64,9 @@ namespace ZenveNo.UIComponents
 {
     public class SimplePageIndicator : Control
     {
+        public SimplePageIndicator()
+        {
+            SetStyle(ControlStyles.SupportsTransparentBackColor, true);
+        }
     }
 }

@@ -51,9 +51,9 @@ namespace ZenveNo
                 previous.Close();
             }
             frmParent.pnlContent.Controls.Add(page);
-            page.Show();
             ConfigParser.GetConfig().SetStringValue(SessionDataConsts.ROOT + SessionDataConsts.CURRENT_FORM, name);
             PutTexts(page, page.Name);
+            page.Show();
             if (name == "optionalPage")
             {
                 binder.SetProductLayouts(ZenveNoManager.GetManager().packageManager.productLayoutManager);

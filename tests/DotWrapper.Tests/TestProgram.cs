@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
@@ -23,7 +24,10 @@ namespace DotWrapper.Tests
     {
         public static readonly string StubLog = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "stub-requests.log");
         public static readonly string ProductLog = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "stub-product.log");
+        private static readonly BlockingCollection<string[]> starts = new BlockingCollection<string[]>();
+        private static readonly ManualResetEventSlim idle = new ManualResetEventSlim(true);
         private static Process stubServer;
+        private static Thread uiThread;
 
         public TestProgram(params string[] args)
         {
@@ -33,7 +37,31 @@ namespace DotWrapper.Tests
                 AppDomain.CurrentDomain.DomainUnload += (s, e) => stubServer.Kill();
                 Thread.Sleep(1500);
             }
+            if (uiThread == null)
+            {
+                // Each run's schema check leaves its response open, and the default limit of two
+                // connections a host would make later runs wait for them.
+                System.Net.ServicePointManager.DefaultConnectionLimit = 100;
+                // One window thread for every run: Mono's WindowsFormsSynchronizationContext posts
+                // through a control made on the first thread that used it.
+                MethodInfo main = typeof(Program).GetMethod("Main", BindingFlags.Static | BindingFlags.NonPublic);
+                uiThread = new Thread(() =>
+                {
+                    foreach (string[] startArgs in starts.GetConsumingEnumerable())
+                    {
+                        main.Invoke(null, new object[] { startArgs });
+                        idle.Set();
+                    }
+                });
+                uiThread.SetApartmentState(ApartmentState.STA);
+                uiThread.IsBackground = true;
+                uiThread.Start();
+            }
+            Assert.True(idle.Wait(20000), "the last run did not end");
+            idle.Reset();
             Environment.SetEnvironmentVariable("STUB_PRODUCT_LOG", ProductLog);
+            File.WriteAllText(StubLog, "");
+            File.WriteAllText(ProductLog, "");
             foreach (FieldInfo field in typeof(Program).Assembly.GetTypes().SelectMany(t => t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic)))
             {
                 if (!field.IsInitOnly && !field.IsLiteral && !field.FieldType.IsValueType && field.FieldType != typeof(List<LanguageViewModel>) && !field.DeclaringType.ContainsGenericParameters)
@@ -42,12 +70,18 @@ namespace DotWrapper.Tests
                 }
             }
             Program.Langs.Clear();
-            MethodInfo main = typeof(Program).GetMethod("Main", BindingFlags.Static | BindingFlags.NonPublic);
-            Thread thread = new Thread(() => main.Invoke(null, new object[] { args }));
-            thread.SetApartmentState(ApartmentState.STA);
-            thread.IsBackground = true;
-            thread.Start();
+            starts.Add(args);
             WaitFor(() => Program.FrmParent != null && Program.FrmParent.IsHandleCreated && Program.FrmParent.Visible);
+        }
+
+        public static string StubFile(string name)
+        {
+            return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, name);
+        }
+
+        public static void UseDynamicConfig()
+        {
+            typeof(Program).GetField("UseDynamic", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, true);
         }
 
         public static T Invoke<T>(Func<T> func)
@@ -134,7 +168,7 @@ namespace DotWrapper.Tests
             {
                 try
                 {
-                    Invoke(() => Program.FrmParent.Dispose());
+                    Invoke(() => Program.FrmParent.Close());
                 }
                 catch (Exception)
                 {
