@@ -380,6 +380,7 @@ namespace ZenveNo
             this.Controls.Add(this.lblProgressStatus);
             this.Controls.Add(this.pbProgressBar);
             this.Controls.Add(this.btnNext);
+            this.Controls.Add(this.btnRetry);
             this.Controls.Add(this.imgBackground);
             this.FormBorderStyle = FormBorderStyle.None;
             this.Name = "FrmProgressPage";

@@ -79,6 +79,36 @@ namespace DotWrapper.Tests
             return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, name);
         }
 
+        /// <summary>
+        /// A product of a remote response; extra follows RunParams in the schema's order.
+        /// </summary>
+        public static string Product(string name, bool optional, string file, string extra = "")
+        {
+            return "<Product><StaticData><Name>" + name + "</Name><IsOptional>" + optional.ToString().ToLower() + "</IsOptional><DownloadURLs>"
+                + (file == null ? "" : "<URL>http://localhost:8123/files/" + file + "</URL>") + "</DownloadURLs><RunParams>/S</RunParams>" + extra + "</StaticData></Product>";
+        }
+
+        /// <summary>
+        /// Writes a remote response with these products and returns its path, for -local.
+        /// </summary>
+        public static string Response(params string[] products)
+        {
+            string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".xml");
+            File.WriteAllText(path, "<RemoteConfiguration xmlns:xs=\"http://localhost:8123/response_schema.xsd\"><ClientData><CountryCode>DE</CountryCode></ClientData><Products>"
+                + string.Concat(products) + "</Products></RemoteConfiguration>");
+            return path;
+        }
+
+        /// <summary>
+        /// NEXT on the splash page, then NEXT on the welcome page.
+        /// </summary>
+        public static void PassWelcome()
+        {
+            Click("btnNext");
+            WaitForPage<ZenveNo.FrmWelcomePage>();
+            Click("btnNext");
+        }
+
         public static void UseDynamicConfig()
         {
             typeof(Program).GetField("UseDynamic", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, true);
@@ -95,16 +125,29 @@ namespace DotWrapper.Tests
         }
 
         /// <summary>
-        /// Polls the condition on the window's thread until it holds, failing after 20 seconds.
+        /// Polls the condition until it holds, failing after 20 seconds.
         /// </summary>
         public static void WaitFor(Func<bool> condition)
         {
             DateTime end = DateTime.Now.AddSeconds(20);
-            while (!(Program.FrmParent != null && Program.FrmParent.IsHandleCreated && !Program.FrmParent.IsDisposed && Invoke(condition)))
+            while (!Holds(condition))
             {
                 Assert.True(DateTime.Now < end, "timed out waiting");
                 Thread.Sleep(100);
             }
+        }
+
+        /// <summary>
+        /// Checks the condition on the window's thread, or here once the run has ended.
+        /// </summary>
+        private static bool Holds(Func<bool> condition)
+        {
+            if (idle.IsSet)
+            {
+                return condition();
+            }
+            Form window = Program.FrmParent;
+            return window != null && window.IsHandleCreated && !window.IsDisposed && Invoke(condition);
         }
 
         public static Form Page => Invoke(() => (Form)Program.FrmParent.pnlContent.Controls[0]);
@@ -168,7 +211,7 @@ namespace DotWrapper.Tests
             {
                 try
                 {
-                    Invoke(() => Program.FrmParent.Close());
+                    Invoke(() => Application.ExitThread());
                 }
                 catch (Exception)
                 {
