@@ -188,9 +188,10 @@ namespace ZenveNo
                             output.Write(buffer, 0, read);
                             md5.TransformBlock(buffer, 0, read, null, 0);
                             total += read;
-                            if (response.ContentLength > 0)
+                            int percent = response.ContentLength > 0 ? (int)(total * 100 / response.ContentLength) : 0;
+                            if (percent != downloadPercent)
                             {
-                                downloadPercent = (int)(total * 100 / response.ContentLength);
+                                downloadPercent = percent;
                                 ProgressBarUpdater.Update();
                             }
                         }
