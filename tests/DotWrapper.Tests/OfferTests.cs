@@ -18,7 +18,8 @@ namespace DotWrapper.Tests
                 TestProgram.Click("btnNext");
                 Assert.Equal("Try Demo Browser", TestProgram.Text("txtTitle"));
                 TestProgram.Click("btnDecline");
-                TestProgram.WaitForPage<ZenveNo.FrmProgressPage>();
+                // The progress page can give way to the finish page between two looks.
+                TestProgram.WaitForPage<ZenveNo.FrmFinishPage>();
 
                 InstallationPackagePro cleaner = (InstallationPackagePro)TestProgram.Packages["cleaner"];
                 InstallationPackagePro browser = (InstallationPackagePro)TestProgram.Packages["browser"];
@@ -36,7 +37,7 @@ namespace DotWrapper.Tests
             using (new TestProgram("-local", TestProgram.Response(TestProgram.Product("main", false, "main.exe"), TestProgram.Product("plain", true, "plain.exe"))))
             {
                 TestProgram.PassWelcome();
-                TestProgram.WaitForPage<ZenveNo.FrmProgressPage>();
+                TestProgram.WaitForPage<ZenveNo.FrmFinishPage>();
                 Assert.Empty(ZenveNoManager.GetManager().packageManager.productLayoutManager.PageDesigns);
                 TestProgram.WaitFor(() => TestProgram.Packages["plain"].InstallationState == State.Skipped);
                 Assert.DoesNotContain(TestProgram.StubRequests(), l => l.Contains("plain.exe"));
