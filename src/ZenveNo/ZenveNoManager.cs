@@ -29,10 +29,7 @@ namespace ZenveNo
             ResourcesUtils.libraryAssembly = assembly;
             XmlDocument config = new XmlDocument();
             config.Load(ResourcesUtils.GetEmbeddedResourceStream(assembly, "config.xml"));
-            foreach (XmlNode node in config.DocumentElement.SelectNodes("*"))
-            {
-                ConfigParser.GetConfig().SetStringValue("//Config/" + node.Name, node.InnerText);
-            }
+            ConfigParser.GetConfig().ReplaceSection("Config", config);
             if (ConfigParser.GetConfig().GetConfigValue(ConfigConstsPro.ACTIVITY_ID, "") == "")
             {
                 ConfigParser.GetConfig().SetConfigValue(ConfigConstsPro.ACTIVITY_ID, Guid.NewGuid().ToString());
