@@ -34,10 +34,12 @@ namespace ZenveNo
         private void RichTextBoxContentsResized(object sender, System.EventArgs e)
         {
             var rtBox = (RichTextBoxEx)sender;
-            var g = Graphics.FromHwnd(rtBox.Handle);
-            var size = g.MeasureString(rtBox.Text, rtBox.Font);
-            size.Width += 10; // adjusting for perfect scaling when text centered on braces and when editing last letter
-            rtBox.Size = size.ToSize();
+            using (var g = Graphics.FromHwnd(rtBox.Handle))
+            {
+                var size = g.MeasureString(rtBox.Text, rtBox.Font);
+                size.Width += 10; // adjusting for perfect scaling when text centered on braces and when editing last letter
+                rtBox.Size = size.ToSize();
+            }
         }
 
         protected override void BackgroundMouseDown(object sender, System.Windows.Forms.MouseEventArgs e)

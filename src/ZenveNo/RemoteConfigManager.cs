@@ -20,7 +20,7 @@ namespace ZenveNo
 
         private readonly RemoteConfigClient remoteConfigClient;
         private XmlDocument remoteConfig;
-        private readonly XmlSchemaSet responseSchemaSet;
+        private XmlSchemaSet responseSchemaSet;
         private string remoteConfigUrl;
         private static RemoteConfigManager instance;
 
@@ -153,15 +153,18 @@ namespace ZenveNo
             if (CmdReader.CmdParams.ContainsKey("inner"))
             {
                 var stream = ResourcesUtils.GetEmbeddedResourceStream(ResourcesUtils.libraryAssembly, "remote_response_example.xml");
-                SetResponse(stream != null ? new StreamReader(stream).ReadToEnd() : "");
+                using (stream)
+                {
+                    success = SetResponse(stream != null ? new StreamReader(stream).ReadToEnd() : "");
+                }
             }
             else if (CmdReader.CmdParams.ContainsKey("local") && File.Exists(CmdReader.CmdParams["local"]))
             {
-                SetResponse(new StreamReader(CmdReader.CmdParams["local"]).ReadToEnd());
+                success = SetResponse(File.ReadAllText(CmdReader.CmdParams["local"]));
             }
             else
             {
-                SetResponse(PostRequest());
+                success = SetResponse(PostRequest());
             }
 
             return success;
@@ -173,6 +176,10 @@ namespace ZenveNo
             if (!string.IsNullOrEmpty(remoteConfigUrl))
             {
                 bool isValidUrl = Uri.IsWellFormedUriString(remoteConfigUrl, UriKind.RelativeOrAbsolute);
+            }
+            else
+            {
+                return string.Empty;
             }
 
             var p = "\"protocol\": {\"version\": \"" + PROTOCOL_VERSION + "\"}";
@@ -217,6 +224,7 @@ namespace ZenveNo
                 {
                     var xmlns = XmlParser.GetStringAttribute(XmlParser.ToXmlNode(xDoc.Root), "RemoteConfiguration", "xmlns:xs");
                     XmlReaderSettings settings = new XmlReaderSettings();
+                    responseSchemaSet = new XmlSchemaSet();
                     Stream embeddedResourceStream = null;
 
                     if (ValidateFromServer && !string.IsNullOrWhiteSpace(xmlns) && Uri.IsWellFormedUriString(xmlns, UriKind.RelativeOrAbsolute))
@@ -237,8 +245,11 @@ namespace ZenveNo
 
                     if (embeddedResourceStream != null)
                     {
-                        var textReader = XmlReader.Create(embeddedResourceStream, settings);
-                        responseSchemaSet.Add(string.Empty, textReader);
+                        using (embeddedResourceStream)
+                        using (var textReader = XmlReader.Create(embeddedResourceStream, settings))
+                        {
+                            responseSchemaSet.Add(string.Empty, textReader);
+                        }
                     }
                 }
             }

@@ -111,16 +111,34 @@ namespace DotWrapper.Tests
         }
 
         [Fact]
+        public void WithNoRemoteConfigUrlTheLoadEndsAndTheWizardGoesOnWithNoProducts()
+        {
+            using (new TestProgram())
+            {
+                ConfigParser.GetConfig().SetStringValue("//Config/URL_REMOTE_CONFIG", "");
+                var loaded = new System.Threading.ManualResetEventSlim();
+                new RemoteConfigManager().LoadRemoteConfig(ok => loaded.Set());
+                Assert.True(loaded.Wait(5000), "the callback was not called");
+                TestProgram.Click("btnNext");
+                TestProgram.WaitForPage<ZenveNo.FrmWelcomePage>();
+                Assert.Empty(ProductNames());
+            }
+        }
+
+        [Fact]
         public void ResponsesAreCheckedAgainstTheSchema()
         {
             using (new TestProgram())
             {
-                Assert.False(new RemoteConfigManager().SetResponse(string.Format(Invalid, "http://localhost:8123/response_schema.xsd")));
+                // One manager checks every response, as the program's own does.
+                RemoteConfigManager manager = new RemoteConfigManager();
+                Assert.False(manager.SetResponse(string.Format(Invalid, "http://localhost:8123/response_schema.xsd")));
                 Assert.Equal("", ConfigParser.GetConfig().GetStringValue("//RemoteConfiguration", "x"));
 
                 // The xmlns:xs URL cannot be read, so the embedded schema is used.
-                Assert.False(new RemoteConfigManager().SetResponse(string.Format(Invalid, "http://localhost:1/none.xsd")));
-                Assert.True(new RemoteConfigManager().SetResponse(string.Format(Valid, "http://localhost:1/none.xsd")));
+                Assert.False(manager.SetResponse(string.Format(Invalid, "http://localhost:1/none.xsd")));
+                Assert.True(manager.SetResponse(string.Format(Valid, "http://localhost:1/none.xsd")));
+                Assert.True(manager.SetResponse(string.Format(Valid, "http://localhost:8123/response_schema.xsd")));
                 Assert.Equal("FR", ConfigParser.GetConfig().GetStringValue("//RemoteConfiguration/ClientData/CountryCode", ""));
             }
         }

@@ -39,9 +39,6 @@ namespace DotWrapper.Tests
             }
             if (uiThread == null)
             {
-                // Each run's schema check leaves its response open, and the default limit of two
-                // connections a host would make later runs wait for them.
-                System.Net.ServicePointManager.DefaultConnectionLimit = 100;
                 // One window thread for every run: Mono's WindowsFormsSynchronizationContext posts
                 // through a control made on the first thread that used it.
                 MethodInfo main = typeof(Program).GetMethod("Main", BindingFlags.Static | BindingFlags.NonPublic);
