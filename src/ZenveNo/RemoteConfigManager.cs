@@ -48,8 +48,8 @@ namespace ZenveNo
 
         public string VersionFromFileName(string fileName)
         {
-            var patern = "_v([0-9]\\.{0,1}){9,9}[0-9]";
-            var value = Regex.Match(fileName, patern, RegexOptions.IgnoreCase | RegexOptions.RightToLeft).Value;
+            var pattern = "_v([0-9]\\.{0,1}){9,9}[0-9]";
+            var value = Regex.Match(fileName, pattern, RegexOptions.IgnoreCase | RegexOptions.RightToLeft).Value;
             if(value.Length > 0)
             {
                 value = value.Substring(1);
@@ -84,13 +84,13 @@ namespace ZenveNo
                 string dynamicConfigUrl = ConfigParser.GetConfig().GetConfigValue(ConfigConstsPro.URL_DYNAMIC_CONFIG, "");
                 if (!string.IsNullOrEmpty(dynamicConfigUrl))
                 {
-                    string module_name = Path.GetFileNameWithoutExtension(Process.GetCurrentProcess().MainModule.ModuleName);
-                    string v = VersionFromFileName(module_name);
-                    if (!string.IsNullOrEmpty(v))
+                    string moduleName = Path.GetFileNameWithoutExtension(Process.GetCurrentProcess().MainModule.ModuleName);
+                    string version = VersionFromFileName(moduleName);
+                    if (!string.IsNullOrEmpty(version))
                     {
                         dynamicConfigUrl = dynamicConfigUrl + (dynamicConfigUrl.EndsWith("/")?"":"/");
                         dynamicConfigUrl = dynamicConfigUrl + ConfigParser.GetConfig().GetConfigValue(ConfigConstsPro.ACNM, "");
-                        dynamicConfigUrl = dynamicConfigUrl + "/" + v;
+                        dynamicConfigUrl = dynamicConfigUrl + "/" + version;
                         var client = new RemoteConfigClient();
                         var request = (HttpWebRequest)WebRequest.Create(dynamicConfigUrl);
                         request.UserAgent = CommunicationUtils.GetUA();
@@ -173,17 +173,13 @@ namespace ZenveNo
         public string PostRequest()
         {
             remoteConfigUrl = ConfigParser.GetConfig().GetConfigValue(ConfigConstsPro.URL_REMOTE_CONFIG, "");
-            if (!string.IsNullOrEmpty(remoteConfigUrl))
-            {
-                bool isValidUrl = Uri.IsWellFormedUriString(remoteConfigUrl, UriKind.RelativeOrAbsolute);
-            }
-            else
+            if (string.IsNullOrEmpty(remoteConfigUrl))
             {
                 return string.Empty;
             }
 
-            var p = "\"protocol\": {\"version\": \"" + PROTOCOL_VERSION + "\"}";
-            var pl = string.Format("\"platform\": {{\"version\": \"{0}\"}}", (object)ResourcesUtils.libraryAssembly.GetName().Version);
+            var protocol = "\"protocol\": {\"version\": \"" + PROTOCOL_VERSION + "\"}";
+            var platform = string.Format("\"platform\": {{\"version\": \"{0}\"}}", ResourcesUtils.libraryAssembly.GetName().Version);
             var account = "\"account\": {\"name\":\"" + ConfigParser.GetConfig().GetConfigValue(ConfigConstsPro.ACNM, "") + "\"," +
                     "\"product\":\"" + ConfigParser.GetConfig().GetConfigValue(ConfigConstsPro.PRODUCT, "") + "\"," +
                     "\"schema\":\"" + ConfigParser.GetConfig().GetConfigValue(ConfigConstsPro.SCHEMA, "") + "\"}";
@@ -195,7 +191,7 @@ namespace ZenveNo
             AnalyticsManager.GetManager().AddDebugParams(debugData);
             var debug = "\"debug\": " + debugData["debug"];
 
-            var jsonData = "{" + p + "," + pl + "," + account + "," + host + "," + debug + "}";
+            var jsonData = "{" + protocol + "," + platform + "," + account + "," + host + "," + debug + "}";
 
             var request = (HttpWebRequest)WebRequest.Create(remoteConfigUrl);
             request.ContentType = "application/json; charset=utf-8";
@@ -215,8 +211,7 @@ namespace ZenveNo
                 return errorMsg;
             }
 
-            XDocument xDoc = new XDocument();
-            xDoc = XDocument.Parse(xmlToCheck, LoadOptions.PreserveWhitespace | LoadOptions.SetLineInfo);
+            XDocument xDoc = XDocument.Parse(xmlToCheck, LoadOptions.PreserveWhitespace | LoadOptions.SetLineInfo);
 
             try
             {
@@ -225,30 +220,30 @@ namespace ZenveNo
                     var xmlns = XmlParser.GetStringAttribute(XmlParser.ToXmlNode(xDoc.Root), "RemoteConfiguration", "xmlns:xs");
                     XmlReaderSettings settings = new XmlReaderSettings();
                     responseSchemaSet = new XmlSchemaSet();
-                    Stream embeddedResourceStream = null;
+                    Stream schemaStream = null;
 
                     if (ValidateFromServer && !string.IsNullOrWhiteSpace(xmlns) && Uri.IsWellFormedUriString(xmlns, UriKind.RelativeOrAbsolute))
                     {
                         try
                         {
-                            embeddedResourceStream = client.OpenRead(xmlns);
+                            schemaStream = client.OpenRead(xmlns);
                         }
                         catch (WebException)
                         {
                         }
                     }
 
-                    if (embeddedResourceStream == null)
+                    if (schemaStream == null)
                     {
-                        embeddedResourceStream = ResourcesUtils.GetEmbeddedResourceStream(ResourcesUtils.libraryAssembly, "response_schema.xsd");
+                        schemaStream = ResourcesUtils.GetEmbeddedResourceStream(ResourcesUtils.libraryAssembly, "response_schema.xsd");
                     }
 
-                    if (embeddedResourceStream != null)
+                    if (schemaStream != null)
                     {
-                        using (embeddedResourceStream)
-                        using (var textReader = XmlReader.Create(embeddedResourceStream, settings))
+                        using (schemaStream)
+                        using (var schemaReader = XmlReader.Create(schemaStream, settings))
                         {
-                            responseSchemaSet.Add(string.Empty, textReader);
+                            responseSchemaSet.Add(string.Empty, schemaReader);
                         }
                     }
                 }
