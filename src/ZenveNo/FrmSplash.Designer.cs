@@ -24,19 +24,16 @@ namespace ZenveNo
         private RichTextBoxEx txtProductTitleSmall;
 
         public FrmSplash()
-            : base()
         {
+            InitializeComponent();
+            this.imgBackground.Controls.Add(this.btnQuit);
+            this.languageSelect.DataSource = DotWrapper.Program.Langs;
+            string systemLocale = CultureInfo.CurrentUICulture.TwoLetterISOLanguageName;
+            string defaultLang = ConfigParser.GetConfig().GetStringValue("//Config/DEFAULT_LOCALE", "") != "" ? ConfigParser.GetConfig().GetStringValue("//Config/DEFAULT_LOCALE", "") : systemLocale;
+            int index = DotWrapper.Program.Langs.FindIndex((LanguageViewModel e) => e.Value == defaultLang);
+            if (index != -1)
             {
-                InitializeComponent();
-                this.imgBackground.Controls.Add(this.btnQuit);
-                this.languageSelect.DataSource = DotWrapper.Program.Langs;
-                string configLocale = CultureInfo.CurrentUICulture.TwoLetterISOLanguageName;
-                string defaultLang = ConfigParser.GetConfig().GetStringValue("//Config/DEFAULT_LOCALE", "") != "" ? ConfigParser.GetConfig().GetStringValue("//Config/DEFAULT_LOCALE", "") : configLocale;
-                int index = DotWrapper.Program.Langs.FindIndex((LanguageViewModel e) => e.Value == defaultLang);
-                if (index != -1)
-                {
-                    this.languageSelect.SelectedIndex = index;
-                }
+                this.languageSelect.SelectedIndex = index;
             }
         }
 
