@@ -31,7 +31,7 @@ namespace ZenveNo
         /// An unknown pageName creates nothing and returns whichever page was built last, or null
         /// before any. The FrmParent argument is not used.
         /// </summary>
-        public Form GetFormPage(String pageName, FrmParent FrmParent)
+        public Form GetFormPage(String pageName, FrmParent frmParent)
         {
             switch (pageName)
             {
@@ -77,9 +77,9 @@ namespace ZenveNo
         /// Builds the splash page and subscribes to OnFatalError, then returns null as the loading
         /// callback.
         /// </summary>
-        public InstallerEventHandler GetLoadingCallBack(FrmParent FrmParent)
+        public InstallerEventHandler GetLoadingCallBack(FrmParent frmParent)
         {
-            GetFormPage("splashPage", FrmParent);
+            GetFormPage("splashPage", frmParent);
 
             EventManager.GetManager().AddEvent("OnFatalError", GoToErrorPage);
 

@@ -136,8 +136,8 @@ namespace ZenveNo
             // now unchecked.
             if (this.action != radioButton.Name)
             {
-                var defcb = this.Controls.Find(this.action, true).FirstOrDefault() as RadioButton;
-                defcb.Checked = false;
+                var previousButton = this.Controls.Find(this.action, true).FirstOrDefault() as RadioButton;
+                previousButton.Checked = false;
                 
                 this.action = radioButton.Name;
             }
