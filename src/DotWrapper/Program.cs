@@ -88,7 +88,6 @@ namespace DotWrapper
 
         static void UnhandledExceptionHandler(object sender, UnhandledExceptionEventArgs e)
         {
-            Exception exception = (Exception)e.ExceptionObject;
         }
 
         private static readonly ThreadedExecuter<ResponsesModel> executer = new ThreadedExecuter<ResponsesModel>(InitFrameParent, InitFrameParentComplete);

@@ -20,7 +20,6 @@ namespace ZenveNo
         private CmdReader(string[] args) 
         {
             CmdParams = ResourcesUtils.GetCmdAsDictionary(args);
-            bool containsKey = CmdParams.ContainsKey("log");
         }
     }
 }

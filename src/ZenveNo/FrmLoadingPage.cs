@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using DotWrapper;
 using DotWrapper.Components;
-using Picture = DotWrapper.Components.PictureBoxEx;
 using System.Drawing;
 using System.Resources;
 using ZenveNo.UIComponents;

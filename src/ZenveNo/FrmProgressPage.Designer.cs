@@ -39,16 +39,14 @@ namespace ZenveNo
         {
             if (progressEventArgs.state == ProgressState.DONE)
             {
-                FormPageManager formPageManager = FormPageManager.GetManager();
-                formPageManager.LoadFormName("finishPage");
+                FormPageManager.GetManager().LoadFormName("finishPage");
             }
         }
 
         private void RetryButtonClick(object sender, EventArgs e)
         {
             ProgressBarUpdater.RetryClicked();
-            FormPageManager formPageManager = FormPageManager.GetManager();
-            formPageManager.LoadFormName("progressPage");
+            FormPageManager.GetManager().LoadFormName("progressPage");
         }
 
         protected override void CloseForm(object sender, FormClosingEventArgs e)
